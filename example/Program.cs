@@ -1,0 +1,356 @@
+// The start: does Unity's part for the game's scripts. It builds the scene's objects in code and wires
+// them as the scene would, loads the scene, then runs the player's typed commands on the stand-in's
+// simulated clock:  tap NAME | wait SECONDS | quit
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class Program
+{
+    public readonly GameObject managers;
+    readonly GameObject[] panels;
+
+    static void Main()
+    {
+        Program start = new Program();
+        Console.Write(start.Screen());
+        for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
+        {
+            Console.Write(start.Command(line));
+        }
+    }
+
+    public Program()
+    {
+        Engine.Reset();
+        managers = new GameObject("Managers");
+        GameController game = managers.AddComponent<GameController>();
+        UIController ui = managers.AddComponent<UIController>();
+        AnimationController anim = managers.AddComponent<AnimationController>();
+        LivesController lives = managers.AddComponent<LivesController>();
+        managers.AddComponent<AudioSource>();
+        SoundController sound = managers.AddComponent<SoundController>();
+        CoinsController coins = managers.AddComponent<CoinsController>();
+        GenericPopUpController popUp = managers.AddComponent<GenericPopUpController>();
+        AdsUnityController ads = managers.AddComponent<AdsUnityController>();
+        AdInterstitialController inters = managers.AddComponent<AdInterstitialController>();
+        RateUsController rateUs = managers.AddComponent<RateUsController>();
+
+        GameObject menu = Make("Menu");
+        anim.m_menuAnimatior = Clips(menu, "MenuEntry", "MenuExit");
+        Button(menu, "Play", () => ui.OnGameEvent("Play"));
+        Button freeCoins = Button(menu, "FreeCoins", () => ads.ShowRewardedAd(true));
+        freeCoins.gameObject.AddComponent<FreeCoinsController>().button = freeCoins;
+        sound._soundToggleImage = Button(menu, "Sound", () => sound.OnSoundButtonClick()).gameObject.AddComponent<Image>();
+        sound.toggleOn = new Sprite { name = "SoundOn" };
+        sound.toggleOff = new Sprite { name = "SoundOff" };
+        sound.buttonClick = new AudioClip { name = "click" };
+        sound.errorSound = new AudioClip { name = "error" };
+        sound.nextLevelSound = new AudioClip { name = "next level" };
+
+        GameObject gamePanel = Make("Game", null, false);
+        GameObject top = Make("Top", gamePanel);
+        anim.m_topAnimator = Clips(top, "TopEntry", "TopExit");
+        anim.m_lostLifeAnimator = Clips(Make("LostLife", top), "LostLifeIdle");
+        lives.livesAnimation = new Animation[3];
+        lives.livesImages = new Image[3];
+        lives.livesTransform = new RectTransform[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject life = Make("Life" + i, top);
+            lives.livesImages[i] = life.AddComponent<Image>();
+            lives.livesAnimation[i] = Clips(life, "LifeEntry", "LifeExit");
+            lives.livesTransform[i] = (RectTransform)life.transform;
+        }
+        lives.lifeOn = new Sprite { name = "LifeOn" };
+        lives.lifeOff = new Sprite { name = "LifeOff" };
+        coins.m_coinsText = Label(top, "Coins");
+        lives.m_hintButton = Button(top, "Hint", () => { popUp.OnPopUpHints(); ui.OnGameEvent("GenericPopUp"); }).gameObject.AddComponent<Image>();
+        lives.m_hintOff = new Sprite { name = "HintOff" };
+        lives.m_hintOn = new Sprite { name = "HintOn" };
+        game._question = Label(gamePanel, "Question");
+        anim.m_questionAnimator = Clips(game._question.gameObject, "QuestionEntry", "QuestionExit");
+        game._answerContainer = Make("Answers", gamePanel);
+        anim.m_answerAnimator = Clips(game._answerContainer, "AnswersEntry", "AnswersExit", "AnswersEntryAlt", "AnswersExitAlt");
+        for (int i = 0; i < 4; i++)
+        {
+            int id = i;
+            game._answerButton[i] = Button(game._answerContainer, "Answer" + i, () => game.OnAnswerClick(id));
+            game._answerObjects[i] = game._answerButton[i].gameObject;
+            game._answerTexts[i] = game._answerObjects[i].AddComponent<Text>();
+            game._answerImage[i] = game._answerObjects[i].AddComponent<Image>();
+        }
+        game._gameImage = Make("GameImage", gamePanel).AddComponent<Image>();
+        anim.m_gameImageAnimator = Clips(game._gameImage.gameObject, "GameImageEntry", "GameImageExit");
+        game._fart = Make("Fart", gamePanel).AddComponent<Image>();
+        game._levelContainer = game.m_levels = Make("Levels", gamePanel);
+        anim.m_levelAnimator = Clips(game.m_levels, "LevelsEntry", "LevelsExit");
+        BuildStages(game, game.m_levels);
+
+        GameObject popUpPanel = Make("PopUp", null, false);
+        anim.m_genericPopUpAnimator = Clips(popUpPanel, "GenericPopUpEntry", "GenericPopUpExit");
+        popUp.m_genericTransform = (RectTransform)popUpPanel.transform;
+        popUp.m_genericTittle = Label(popUpPanel, "Title");
+        popUp.m_genericText = Label(popUpPanel, "Message");
+        popUp.m_genericTextTransform = (RectTransform)popUp.m_genericText.transform;
+        popUp.m_genericButton = Button(popUpPanel, "PopUpButton", null);
+        popUp.m_genericButtonText = popUp.m_genericButton.gameObject.AddComponent<Text>();
+        Button close = null;
+        close = Button(popUpPanel, "Close", () => ui.OnPopUpClick(close));
+        anim.m_inApsPopUpAnimator = Clips(Make("InAps", null, false), "InApsEntry", "InApsExit");
+
+        GameObject gameOver = Make("GameOver", null, false);
+        anim.m_gameOverAnimator = Clips(gameOver, "GameOverEntry", "GameOverExit");
+        Button(gameOver, "Continue", () => ads.ShowRewardedAd(false));
+        Button(gameOver, "Menu", () => ui.OnGameEvent("Menu"));
+        GameObject victory = Make("Victory", null, false);
+        anim.m_victoryAnimator = Clips(victory, "VictoryEntry", "VictoryExit");
+        Button(victory, "Menu", () => ui.OnGameEvent("Menu"));
+        GameObject rateUsPanel = Make("RateUs", null, false);
+        anim.m_rateUsAnimator = Clips(rateUsPanel, "RateUsEntry", "RateUsExit");
+        Button(rateUsPanel, "Later", rateUs.OnLater);
+        Button(rateUsPanel, "OK", rateUs.OnOk);
+        panels = new[] { menu, gamePanel, popUpPanel, gameOver, victory, rateUsPanel };
+
+        game.m_livesController = lives;
+        game.m_uiController = ui;
+        game.m_animator = anim;
+        game.m_soundPlayer = sound;
+        game.m_inters = inters;
+        game.m_coins = coins;
+        ui.m_gameController = game;
+        ui.m_animator = anim;
+        ui.m_menuContainer = menu;
+        ui.m_gameContainer = gamePanel;
+        ui.m_genericPopUpContainer = popUpPanel;
+        ui.m_gameOverContainer = gameOver;
+        ui.m_victoryContainer = victory;
+        lives.m_uiController = ui;
+        lives.m_gameController = game;
+        lives.m_soundPlayer = sound;
+        popUp.m_uiController = ui;
+        popUp.m_gameController = game;
+        popUp.m_soundController = sound;
+        popUp.m_coins = coins;
+        ads.m_coinsController = coins;
+        ads.m_popUpController = popUp;
+        ads.m_gameController = game;
+        ads.m_uiController = ui;
+        rateUs.m_animator = anim;
+        rateUs.m_rateUsContainer = rateUsPanel;
+
+        Engine.Load();
+        Engine.Frame(Engine.FrameTime);
+    }
+
+    /// <summary>The stages, children of the levels container named by their level number.</summary>
+    static void BuildStages(GameController game, GameObject levels)
+    {
+        // Stage 2 has no click scripts: its buttons call the controller, as the scene's buttons do.
+        GameObject stage2 = Make("2", levels);
+        Level2Controller level2 = stage2.AddComponent<Level2Controller>();
+        level2.levelController = game;
+        Button(stage2, "Blue", level2.win);
+        Button(stage2, "Red", level2.lose);
+
+        // Won by tapping one thing, lost by tapping the other.
+        foreach ((int n, string right, string wrong) in new[] { (3, "Anvil", "Feather"), (4, "Cat", "Pillow"),
+            (5, "Banana", "Carrot"), (6, "Bat", "Penguin"), (34, "Switch", "Lamp"), (38, "Doormat", "Flowerpot"), (40, "Door", "Window") })
+        {
+            Component controller = Script(Make(n.ToString(), levels), "Level" + n + "Controller", "levelController", game);
+            Script(Touchable(right, controller.gameObject), "Level" + n + "ClickCorrect", "level" + n + "Controller", controller);
+            Script(Touchable(wrong, controller.gameObject), "Level" + n + "ClickError", "level" + n + "Controller", controller);
+        }
+
+        GameObject stage35 = Make("35", levels);
+        Level35Controller level35 = stage35.AddComponent<Level35Controller>();
+        Level35ItemsController items35 = stage35.AddComponent<Level35ItemsController>();
+        level35.levelController = game;
+        level35.itemsController = items35;
+        items35.level35Controller = level35;
+        items35.items = new Level35ItemController[4];
+        foreach ((string animal, int index) in new[] { ("Dog", 3), ("Ant", 1), ("Elephant", 4), ("Mouse", 2) })
+        {
+            Level35ItemController item = Touchable(animal, stage35).AddComponent<Level35ItemController>();
+            item.level35Controller = level35;
+            item.itemsController = items35;
+            item.item = item.gameObject;
+            item.index = index;
+            items35.items[index - 1] = item;
+        }
+
+        GameObject stage36 = Make("36", levels);
+        Level36Controller level36 = stage36.AddComponent<Level36Controller>();
+        Level36ButtonsController buttons36 = stage36.AddComponent<Level36ButtonsController>();
+        level36.levelController = game;
+        level36.buttonsController = buttons36;
+        buttons36.level36Controller = level36;
+        buttons36.buttons = new GameObject[3];
+        buttons36.buttonsRef = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            buttons36.buttonsRef[i] = Make("Place" + (i + 1), stage36);
+            buttons36.buttonsRef[i].transform.localPosition = new Vector3(2 * i - 2, 0, 0);
+            Level36ButtonController button = Touchable("Button" + (i + 1), stage36).AddComponent<Level36ButtonController>();
+            button.level36Controller = level36;
+            button.buttonsController = buttons36;
+            button.buttonUp = Make("Up", button.gameObject);
+            button.buttonDown = Make("Down", button.gameObject, false);
+            button.buttonId = i + 1;
+            buttons36.buttons[i] = button.gameObject;
+        }
+
+        GameObject stage37 = Make("37", levels);
+        Level37Controller level37 = stage37.AddComponent<Level37Controller>();
+        Level37ButtonController button37 = level37.buttonController = Touchable("Button", stage37).AddComponent<Level37ButtonController>();
+        level37.levelController = game;
+        button37.level37Controller = level37;
+        button37.buttonUp = Make("Up", button37.gameObject);
+        button37.buttonDown = Make("Down", button37.gameObject, false);
+
+        GameObject stage39 = Make("39", levels);
+        Level39Controller level39 = stage39.AddComponent<Level39Controller>();
+        level39.levelController = game;
+        GameObject egg = Touchable("Egg", stage39), brokenEgg = Touchable("Broken Egg", stage39, false), dinosaur = Touchable("Dinosaur", stage39, false);
+        TextMesh text39 = dinosaur.AddComponent<TextMesh>();
+        Level39EggController eggController = level39.eggController = egg.AddComponent<Level39EggController>();
+        eggController.level39Controller = level39;
+        eggController.egg = egg;
+        eggController.brokenEgg = brokenEgg;
+        eggController.text = text39;
+        Level39BrokenEggController brokenEggController = level39.brokenEggController = brokenEgg.AddComponent<Level39BrokenEggController>();
+        brokenEggController.level39Controller = level39;
+        brokenEggController.brokenEgg = brokenEgg;
+        brokenEggController.dinosaur = dinosaur;
+        Level39DinosaurController dinosaurController = level39.dinosaurController = dinosaur.AddComponent<Level39DinosaurController>();
+        dinosaurController.level39Controller = level39;
+        dinosaurController.dinosaur = dinosaur;
+        dinosaurController.text = text39;
+    }
+
+    public string Command(string line)
+    {
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        GameObject target = words.Length > 1 && words[0] == "tap" ? Find(string.Join(" ", words.Skip(1))) : null;
+        if (target != null)
+        {
+            Tap(target);
+        }
+        else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+        {
+            Engine.Run(seconds);
+        }
+        else
+        {
+            return "? " + line + "  (commands: tap NAME, wait SECONDS, quit; NAME is one of tap's list)\n";
+        }
+        return Screen();
+    }
+
+    /// <summary>What the stand-ins printed, then the active panels, level, lives, texts and what can be tapped.</summary>
+    public string Screen()
+    {
+        StringBuilder screen = new StringBuilder();
+        foreach (string said in Engine.said)
+        {
+            screen.AppendLine("  " + said);
+        }
+        Engine.said.Clear();
+        screen.AppendLine("== " + string.Join(", ", panels.Where(p => p.activeSelf).Select(p => p.name)) + " ==");
+        GameController game = managers.GetComponent<GameController>();
+        if (panels[1].activeSelf)
+        {
+            screen.AppendLine("level " + (game._currentRound + 1) + ", lives " + managers.GetComponent<LivesController>().GetCurrentLives());
+        }
+        foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled))
+        {
+            screen.AppendLine(text.name + ": " + text.text);
+        }
+        foreach (TextMesh text in UnityEngine.Object.FindObjectsOfType<TextMesh>())
+        {
+            screen.AppendLine(text.name + ": " + text.text);
+        }
+        screen.AppendLine("tap: " + string.Join(", ", Touchable().Select(g => g.name)));
+        return screen.ToString();
+    }
+
+    /// <summary>What a tap reaches: clickable buttons and objects with a collider, on screen.</summary>
+    static IEnumerable<GameObject> Touchable()
+    {
+        return UnityEngine.Object.FindObjectsOfType<Component>().Where(c => c is Button b ? b.interactable : c is Collider2D).Select(c => c.gameObject).Distinct();
+    }
+
+    /// <summary>By name, or by the end of its path such as 3/Anvil.</summary>
+    static GameObject Find(string name)
+    {
+        return Touchable().FirstOrDefault(g => g.name == name || Path(g).EndsWith("/" + name));
+    }
+
+    static string Path(GameObject go) => go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
+
+    /// <summary>A button runs its listeners; anything else gets the press and the release. Then a frame passes.</summary>
+    static void Tap(GameObject target)
+    {
+        Button button = target.GetComponent<Button>();
+        if (button != null)
+        {
+            button.onClick.Invoke();
+        }
+        else
+        {
+            target.SendMessage("OnMouseDown");
+            target.SendMessage("OnMouseUp");
+        }
+        Engine.Frame(Engine.FrameTime);
+    }
+
+    static GameObject Make(string name, GameObject parent = null, bool active = true)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent?.transform;
+        go.SetActive(active);
+        return go;
+    }
+
+    static GameObject Touchable(string name, GameObject parent, bool active = true)
+    {
+        GameObject go = Make(name, parent, active);
+        go.AddComponent<Collider2D>();
+        return go;
+    }
+
+    static Animation Clips(GameObject go, params string[] clips)
+    {
+        Animation animation = go.AddComponent<Animation>();
+        foreach (string clip in clips)
+        {
+            animation.AddClip(new AnimationClip(), clip);
+        }
+        return animation;
+    }
+
+    static Text Label(GameObject parent, string name) => Make(name, parent).AddComponent<Text>();
+
+    static Button Button(GameObject parent, string name, UnityAction onClick)
+    {
+        Button button = Make(name, parent).AddComponent<Button>();
+        if (onClick != null)
+        {
+            button.onClick.AddListener(onClick);
+        }
+        return button;
+    }
+
+    /// <summary>Adds the script of that name and sets one of its fields, as the scene's data would.</summary>
+    static Component Script(GameObject go, string type, string field, object value)
+    {
+        Component script = go.AddComponent(Type.GetType(type));
+        script.GetType().GetField(field).SetValue(script, value);
+        return script;
+    }
+}
