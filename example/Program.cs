@@ -1,10 +1,11 @@
 // The start: does Unity's part for the game's scripts. It builds the scene's objects in code and wires
 // them as the scene would, loads the scene, then runs the player's typed commands on the stand-in's
-// simulated clock:  tap NAME | wait SECONDS | quit
+// simulated clock:  tap NAME | drag NAME X Y | wait SECONDS | quit
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.Events;
@@ -29,6 +30,7 @@ public class Program
     {
         Engine.Reset();
         managers = new GameObject("Managers");
+        Camera.main = new GameObject("Main Camera").AddComponent<Camera>();
         GameController game = managers.AddComponent<GameController>();
         UIController ui = managers.AddComponent<UIController>();
         AnimationController anim = managers.AddComponent<AnimationController>();
@@ -158,6 +160,45 @@ public class Program
         Button(stage2, "Blue", level2.win);
         Button(stage2, "Red", level2.lose);
 
+        GameObject stage7 = Make("7", levels);
+        Level7Controller level7 = stage7.AddComponent<Level7Controller>();
+        level7.levelController = game;
+        Touchable("Background", stage7, true, 0, -4).AddComponent<Level7ClickError>().level7Controller = level7;
+        GameObject grandMa = Touchable("Grand Ma", stage7), train = Touchable("Train", stage7), stop = Touchable("Stop", stage7);
+        train.GetComponent<Collider2D>().size = new Vector2(2, 1);
+        train.AddComponent<SpriteRenderer>().size = new Vector2(2, 1);
+        Level7GrandMaController grandMaController = level7.grandMaController = grandMa.AddComponent<Level7GrandMaController>();
+        grandMaController.level7Controller = level7;
+        grandMaController.grandMa = grandMa;
+        grandMaController.grandMaRef = Make("GrandMaPlace", stage7, true, 2, 0);
+        Level7TrainController trainController = level7.trainController = train.AddComponent<Level7TrainController>();
+        trainController.level7Controller = level7;
+        trainController.train = train;
+        trainController.trainRef = Make("TrainPlace", stage7, true, -6, 0);
+        trainController.grandMa = grandMa;
+        Level7StopController stopController = level7.stopController = stop.AddComponent<Level7StopController>();
+        stopController.level7Controller = level7;
+        stopController.stop = stop;
+        stopController.stopRef = Make("StopPlace", stage7, true, 6, 3);
+
+        // The three pieces of the sign start off the sheet, each at its own place.
+        GameObject stage9 = Make("9", levels);
+        Level9Controller level9 = stage9.AddComponent<Level9Controller>();
+        Level9SignController sign = level9.signController = stage9.AddComponent<Level9SignController>();
+        level9.levelController = game;
+        sign.level9Controller = level9;
+        Touchable("Background", stage9, true, 0, -4).AddComponent<Level9ClickError>().level9Controller = level9;
+        GameObject sheet = Make("Sheet", stage9);
+        SpriteRenderer sheetRenderer = sheet.AddComponent<SpriteRenderer>();
+        sheetRenderer.size = new Vector2(4, 4);
+        foreach ((string piece, float y) in new[] { ("Line", 3f), ("Circle", 0f), ("Cigarette", -3f) })
+        {
+            GameObject go = Touchable(piece, stage9);
+            Component controller = Script(go, "Level9" + piece + "Controller", "level9Controller", level9, "signController", sign,
+                piece.ToLower(), go, piece.ToLower() + "Ref", Make(piece + "Place", stage9, true, -4, y), "sheet", sheet, "sheetRenderer", sheetRenderer);
+            typeof(Level9SignController).GetField(piece.ToLower() + "Controller").SetValue(sign, controller);
+        }
+
         // Won by tapping one thing, lost by tapping the other.
         foreach ((int n, string right, string wrong) in new[] { (3, "Anvil", "Feather"), (4, "Cat", "Pillow"),
             (5, "Banana", "Carrot"), (6, "Bat", "Penguin"), (34, "Switch", "Lamp"), (38, "Doormat", "Flowerpot"), (40, "Door", "Window") })
@@ -237,9 +278,15 @@ public class Program
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         GameObject target = words.Length > 1 && words[0] == "tap" ? Find(string.Join(" ", words.Skip(1))) : null;
+        GameObject dragged = words.Length > 3 && words[0] == "drag" ? Find(string.Join(" ", words.Skip(1).SkipLast(2))) : null;
         if (target != null)
         {
             Tap(target);
+        }
+        else if (dragged != null && float.TryParse(words[^2], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+            && float.TryParse(words[^1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
+        {
+            Drag(dragged, x, y);
         }
         else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
         {
@@ -247,12 +294,13 @@ public class Program
         }
         else
         {
-            return "? " + line + "  (commands: tap NAME, wait SECONDS, quit; NAME is one of tap's list)\n";
+            return "? " + line + "  (commands: tap NAME, drag NAME X Y, wait SECONDS, quit; NAME is one of tap's list)\n";
         }
         return Screen();
     }
 
-    /// <summary>What the stand-ins printed, then the active panels, level, lives, texts and what can be tapped.</summary>
+    /// <summary>What the stand-ins printed, then the active panels, level, lives, texts, where the draggable things
+    /// and the sprites are, and what can be tapped.</summary>
     public string Screen()
     {
         StringBuilder screen = new StringBuilder();
@@ -274,6 +322,13 @@ public class Program
         foreach (TextMesh text in UnityEngine.Object.FindObjectsOfType<TextMesh>())
         {
             screen.AppendLine(text.name + ": " + text.text);
+        }
+        foreach (Component thing in UnityEngine.Object.FindObjectsOfType<Component>()
+            .Where(c => c is SpriteRenderer || c.GetType().GetMethod("OnMouseDrag", BindingFlags.Instance | BindingFlags.NonPublic) != null))
+        {
+            Vector3 at = thing.transform.position;
+            Vector2? size = (thing as SpriteRenderer)?.size;
+            screen.AppendLine(FormattableString.Invariant($"{thing.name} at ({at.x:0.##}, {at.y:0.##})") + (size == null ? "" : $", {size.Value.x} x {size.Value.y}"));
         }
         screen.AppendLine("tap: " + string.Join(", ", Touchable().Select(g => g.name)));
         return screen.ToString();
@@ -309,17 +364,35 @@ public class Program
         Engine.Frame(Engine.FrameTime);
     }
 
-    static GameObject Make(string name, GameObject parent = null, bool active = true)
+    /// <summary>Presses on the object, moves the pointer to the world point X, Y over ten frames, releases.</summary>
+    static void Drag(GameObject target, float x, float y)
+    {
+        Vector3 from = Camera.main.WorldToScreenPoint(target.transform.position);
+        Vector3 to = Camera.main.WorldToScreenPoint(new Vector3(x, y, target.transform.position.z));
+        Input.mousePosition = from;
+        target.SendMessage("OnMouseDown");
+        for (int i = 1; i <= 10; i++)
+        {
+            Engine.Frame(Engine.FrameTime);
+            Input.mousePosition = new Vector3(from.x + (to.x - from.x) * i / 10, from.y + (to.y - from.y) * i / 10, from.z);
+            target.SendMessage("OnMouseDrag");
+        }
+        target.SendMessage("OnMouseUp");
+        Engine.Frame(Engine.FrameTime);
+    }
+
+    static GameObject Make(string name, GameObject parent = null, bool active = true, float x = 0, float y = 0)
     {
         GameObject go = new GameObject(name);
         go.transform.parent = parent?.transform;
+        go.transform.localPosition = new Vector3(x, y, 0);
         go.SetActive(active);
         return go;
     }
 
-    static GameObject Touchable(string name, GameObject parent, bool active = true)
+    static GameObject Touchable(string name, GameObject parent, bool active = true, float x = 0, float y = 0)
     {
-        GameObject go = Make(name, parent, active);
+        GameObject go = Make(name, parent, active, x, y);
         go.AddComponent<Collider2D>();
         return go;
     }
@@ -346,11 +419,14 @@ public class Program
         return button;
     }
 
-    /// <summary>Adds the script of that name and sets one of its fields, as the scene's data would.</summary>
-    static Component Script(GameObject go, string type, string field, object value)
+    /// <summary>Adds the script of that name and sets its fields, given as name and value, as the scene's data would.</summary>
+    static Component Script(GameObject go, string type, params object[] fields)
     {
         Component script = go.AddComponent(Type.GetType(type));
-        script.GetType().GetField(field).SetValue(script, value);
+        for (int i = 0; i < fields.Length; i += 2)
+        {
+            script.GetType().GetField((string)fields[i]).SetValue(script, fields[i + 1]);
+        }
         return script;
     }
 }

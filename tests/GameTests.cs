@@ -169,6 +169,19 @@ public class GameTests
         Assert.Contains(level == 40 ? "== Victory ==" : "level " + (level + 1) + ", lives 2", screen);
     }
 
+    [Theory]
+    [InlineData(7, "drag Grand Ma 2 3;wait 6", new[] { "level 8, lives 3" })]
+    [InlineData(7, "wait 2.5", new[] { "level 7, lives 2" })]
+    [InlineData(7, "drag Stop 0 3", new[] { "level 7, lives 2" })]
+    [InlineData(9, "drag Line 0 0;drag Circle 1 1;drag Cigarette -1 1.5;wait 0.5", new[] { "level 10, lives 3" })]
+    [InlineData(9, "drag Line 0 0;drag Circle 5 5", new[] { "level 9, lives 2", "Line at (0, 0)", "Circle at (-4, 0)" })]
+    public void DragStageIsWonOrLostWhereThingsAreDropped(int level, string commands, string[] expected)
+    {
+        string screen = Play(StartAt(level), commands);
+
+        Assert.All(expected, e => Assert.Contains(e, screen));
+    }
+
     [Fact]
     public void LevelsFileHoldsFortyLevelsWhoseStagesAreTheStageObjects()
     {
@@ -176,7 +189,7 @@ public class GameTests
 
         Assert.Equal(40, levels.Length);
         string[] stages = Enumerable.Range(1, 40).Where(n => levels[n - 1].type == 0).Select(n => n.ToString()).ToArray();
-        Assert.Equal(stages.Except(new[] { "7", "9" }), Game(start).m_levelsDict.Keys.OrderBy(int.Parse));
+        Assert.Equal(stages, Game(start).m_levelsDict.Keys.OrderBy(int.Parse));
         Assert.All(levels.Where(l => l.type == 0), l => Assert.Equal(-1, l.correctAnswer));
         Assert.All(levels.Where(l => l.type != 0), l => Assert.InRange(l.correctAnswer, 0, 3));
         Assert.All(levels.Where(l => l.type != 0), l => Assert.Equal(4, l.Answers.Length));
