@@ -14,7 +14,6 @@ using UnityEngine.UI;
 public class Program
 {
     public readonly GameObject managers;
-    readonly GameObject[] panels;
 
     static void Main()
     {
@@ -42,12 +41,23 @@ public class Program
         AdsUnityController ads = managers.AddComponent<AdsUnityController>();
         AdInterstitialController inters = managers.AddComponent<AdInterstitialController>();
         RateUsController rateUs = managers.AddComponent<RateUsController>();
+        AppLovinController appLovin = managers.AddComponent<AppLovinController>();
+        GiftHintAnimationController gifts = managers.AddComponent<GiftHintAnimationController>();
 
-        GameObject menu = Make("Menu");
+        GameObject menu = Panel("Menu", true);
         anim.m_menuAnimatior = Clips(menu, "MenuEntry", "MenuExit");
         Button(menu, "Play", () => ui.OnGameEvent("Play"));
-        Button freeCoins = Button(menu, "FreeCoins", () => ads.ShowRewardedAd(true));
-        freeCoins.gameObject.AddComponent<FreeCoinsController>().button = freeCoins;
+        // Each free-coins button shows its gift. Their controllers sit with the managers, so that both
+        // follow the network while their panels are hidden too; the gifts follow the menu's.
+        FreeCoinsController FreeCoins(GameObject parent, string name, out Image gift, out Animation giftAnimator, string clip)
+        {
+            FreeCoinsController controller = managers.AddComponent<FreeCoinsController>();
+            controller.button = Button(parent, name, () => ads.ShowRewardedAd(true));
+            gift = controller.button.gameObject.AddComponent<Image>();
+            giftAnimator = Clips(controller.button.gameObject, clip + "Idle", clip + "Trumble");
+            return controller;
+        }
+        gifts.m_freeCoinsController = FreeCoins(menu, "FreeCoins", out gifts.m_mainGiftImage, out gifts.m_mainGiftAnimator, "MainGift");
         sound._soundToggleImage = Button(menu, "Sound", () => sound.OnSoundButtonClick()).gameObject.AddComponent<Image>();
         sound.toggleOn = new Sprite { name = "SoundOn" };
         sound.toggleOff = new Sprite { name = "SoundOff" };
@@ -55,7 +65,7 @@ public class Program
         sound.errorSound = new AudioClip { name = "error" };
         sound.nextLevelSound = new AudioClip { name = "next level" };
 
-        GameObject gamePanel = Make("Game", null, false);
+        GameObject gamePanel = Panel("Game", false);
         GameObject top = Make("Top", gamePanel);
         anim.m_topAnimator = Clips(top, "TopEntry", "TopExit");
         anim.m_lostLifeAnimator = Clips(Make("LostLife", top), "LostLifeIdle");
@@ -72,6 +82,7 @@ public class Program
         lives.lifeOn = new Sprite { name = "LifeOn" };
         lives.lifeOff = new Sprite { name = "LifeOff" };
         coins.m_coinsText = Label(top, "Coins");
+        FreeCoins(top, "GameGift", out gifts.m_gameGiftImage, out gifts.m_gameGiftAnimator, "GameGift");
         lives.m_hintButton = Button(top, "Hint", () => { popUp.OnPopUpHints(); ui.OnGameEvent("GenericPopUp"); }).gameObject.AddComponent<Image>();
         lives.m_hintOff = new Sprite { name = "HintOff" };
         lives.m_hintOn = new Sprite { name = "HintOn" };
@@ -94,7 +105,7 @@ public class Program
         anim.m_levelAnimator = Clips(game.m_levels, "LevelsEntry", "LevelsExit");
         BuildStages(game, game.m_levels);
 
-        GameObject popUpPanel = Make("PopUp", null, false);
+        GameObject popUpPanel = Panel("PopUp", false);
         anim.m_genericPopUpAnimator = Clips(popUpPanel, "GenericPopUpEntry", "GenericPopUpExit");
         popUp.m_genericTransform = (RectTransform)popUpPanel.transform;
         popUp.m_genericTittle = Label(popUpPanel, "Title");
@@ -104,20 +115,19 @@ public class Program
         popUp.m_genericButtonText = popUp.m_genericButton.gameObject.AddComponent<Text>();
         Button close = null;
         close = Button(popUpPanel, "Close", () => ui.OnPopUpClick(close));
-        anim.m_inApsPopUpAnimator = Clips(Make("InAps", null, false), "InApsEntry", "InApsExit");
+        anim.m_inApsPopUpAnimator = Clips(Panel("InAps", false), "InApsEntry", "InApsExit");
 
-        GameObject gameOver = Make("GameOver", null, false);
+        GameObject gameOver = Panel("GameOver", false);
         anim.m_gameOverAnimator = Clips(gameOver, "GameOverEntry", "GameOverExit");
         Button(gameOver, "Continue", () => ads.ShowRewardedAd(false));
         Button(gameOver, "Menu", () => ui.OnGameEvent("Menu"));
-        GameObject victory = Make("Victory", null, false);
+        GameObject victory = Panel("Victory", false);
         anim.m_victoryAnimator = Clips(victory, "VictoryEntry", "VictoryExit");
         Button(victory, "Menu", () => ui.OnGameEvent("Menu"));
-        GameObject rateUsPanel = Make("RateUs", null, false);
+        GameObject rateUsPanel = Panel("RateUs", false);
         anim.m_rateUsAnimator = Clips(rateUsPanel, "RateUsEntry", "RateUsExit");
         Button(rateUsPanel, "Later", rateUs.OnLater);
         Button(rateUsPanel, "OK", rateUs.OnOk);
-        panels = new[] { menu, gamePanel, popUpPanel, gameOver, victory, rateUsPanel };
 
         game.m_livesController = lives;
         game.m_uiController = ui;
@@ -127,6 +137,7 @@ public class Program
         game.m_coins = coins;
         ui.m_gameController = game;
         ui.m_animator = anim;
+        ui.m_appLovin = appLovin;
         ui.m_menuContainer = menu;
         ui.m_gameContainer = gamePanel;
         ui.m_genericPopUpContainer = popUpPanel;
@@ -235,8 +246,7 @@ public class Program
         buttons36.buttonsRef = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            buttons36.buttonsRef[i] = Make("Place" + (i + 1), stage36);
-            buttons36.buttonsRef[i].transform.localPosition = new Vector3(2 * i - 2, 0, 0);
+            buttons36.buttonsRef[i] = Make("Place" + (i + 1), stage36, true, 2 * i - 2, 0);
             Level36ButtonController button = Touchable("Button" + (i + 1), stage36).AddComponent<Level36ButtonController>();
             button.level36Controller = level36;
             button.buttonsController = buttons36;
@@ -299,8 +309,8 @@ public class Program
         return Screen();
     }
 
-    /// <summary>What the stand-ins printed, then the active panels, level, lives, texts, where the draggable things
-    /// and the sprites are, and what can be tapped.</summary>
+    /// <summary>What the stand-ins printed, then the active panels, level, lives, sound, gifts, texts, where the
+    /// draggable things and the sprites are, and what can be tapped.</summary>
     public string Screen()
     {
         StringBuilder screen = new StringBuilder();
@@ -309,11 +319,26 @@ public class Program
             screen.AppendLine("  " + said);
         }
         Engine.said.Clear();
-        screen.AppendLine("== " + string.Join(", ", panels.Where(p => p.activeSelf).Select(p => p.name)) + " ==");
+        GetContainers.SetContainerHashTable();
+        string[] panels = GetContainers.GetAllContainers();
+        screen.AppendLine("== " + string.Join(", ", panels) + " ==");
         GameController game = managers.GetComponent<GameController>();
-        if (panels[1].activeSelf)
+        if (panels.Contains("Game"))
         {
             screen.AppendLine("level " + (game._currentRound + 1) + ", lives " + managers.GetComponent<LivesController>().GetCurrentLives());
+        }
+        Image sound = managers.GetComponent<SoundController>()._soundToggleImage;
+        if (sound.gameObject.activeInHierarchy)
+        {
+            screen.AppendLine(sound.name + ": " + sound.sprite.name);
+        }
+        GiftHintAnimationController gifts = managers.GetComponent<GiftHintAnimationController>();
+        foreach ((Animation gift, string shake) in new[] { (gifts.m_mainGiftAnimator, "MainGiftTrumble"), (gifts.m_gameGiftAnimator, "GameGiftTrumble") })
+        {
+            if (gift.gameObject.activeInHierarchy)
+            {
+                screen.AppendLine(gift.name + (gift.IsPlaying(shake) ? " gift shakes" : " gift is idle"));
+            }
         }
         foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled))
         {
@@ -343,7 +368,7 @@ public class Program
     /// <summary>By name, or by the end of its path such as 3/Anvil.</summary>
     static GameObject Find(string name)
     {
-        return Touchable().FirstOrDefault(g => g.name == name || Path(g).EndsWith("/" + name));
+        return Touchable().FirstOrDefault(g => ("/" + Path(g)).EndsWith("/" + name));
     }
 
     static string Path(GameObject go) => go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
@@ -388,6 +413,14 @@ public class Program
         go.transform.localPosition = new Vector3(x, y, 0);
         go.SetActive(active);
         return go;
+    }
+
+    /// <summary>A screen panel, tagged as the scene's panels are.</summary>
+    static GameObject Panel(string name, bool active)
+    {
+        GameObject panel = Make(name, null, active);
+        panel.tag = "Container";
+        return panel;
     }
 
     static GameObject Touchable(string name, GameObject parent, bool active = true, float x = 0, float y = 0)

@@ -11,6 +11,7 @@ public class UIController : MonoBehaviour
 {
     public GameController m_gameController;
     public AnimationController m_animator;
+    public AppLovinController m_appLovin;
 
     public GameObject m_menuContainer;
     public GameObject m_gameContainer;
@@ -63,6 +64,7 @@ public class UIController : MonoBehaviour
                 {
                     m_animator.GameOverOut();
                     PanelOut(m_gameOverContainer);
+                    m_appLovin.ShowInterstitial();
                 }
                 if (m_victoryContainer.activeSelf)
                 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 // The engine stand-in's state is static: one test at a time.
@@ -11,6 +12,8 @@ using Xunit;
 public class GameTests
 {
     static readonly Level[] levels = XmlController.GetLevels();
+    static readonly string wrong = "tap Answer" + (levels[0].correctAnswer + 1) % 4;
+    static readonly string toGameOver = "tap Play;" + wrong + ";" + wrong + ";" + wrong + ";wait 1";
 
     /// <summary>A start with saved values of its own, as a first start on a new device.</summary>
     static Program Start(params (string key, int value)[] saved)
@@ -24,7 +27,6 @@ public class GameTests
     }
 
     static GameController Game(Program start) => start.managers.GetComponent<GameController>();
-    static int Lives(Program start) => start.managers.GetComponent<LivesController>().GetCurrentLives();
 
     static string Play(Program start, string commands)
     {
@@ -38,9 +40,9 @@ public class GameTests
     }
 
     /// <summary>Plays from the menu, then moves on to a level as a won level before it would.</summary>
-    static Program StartAt(int level)
+    static Program StartAt(int level, params (string key, int value)[] saved)
     {
-        Program start = Start();
+        Program start = Start(saved);
         Play(start, "tap Play");
         GameController game = Game(start);
         game._currentRound = level - 2;
@@ -67,11 +69,11 @@ public class GameTests
         Program start = Start();
         Play(start, "tap Play");
 
-        string screen = Play(start, "tap Answer" + (levels[0].correctAnswer + 1) % 4 + ";wait 1");
+        string screen = Play(start, wrong + ";wait 1");
 
         Assert.Contains("level 1, lives 2", screen);
         Assert.Contains("Question: " + levels[0].questionText, screen);
-        Assert.Contains("tap: Hint, Answer0, Answer1, Answer2, Answer3", screen);
+        Assert.Contains("Hint, Answer0, Answer1, Answer2, Answer3", screen);
     }
 
     [Fact]
@@ -87,17 +89,14 @@ public class GameTests
         screen = Play(start, "wait 0.4");
         Assert.Contains("level 2, lives 3", screen);
         Assert.Contains("Question: " + levels[1].questionText, screen);
-        Assert.Contains("tap: Hint, Blue, Red", screen);
+        Assert.Contains("Hint, Blue, Red", screen);
     }
 
     [Fact]
     public void NoLivesLeftBringsGameOverAndTheVideoContinuesTheSameLevel()
     {
         Program start = Start();
-        string wrong = "tap Answer" + (levels[0].correctAnswer + 1) % 4;
-        Play(start, "tap Play;" + wrong + ";" + wrong + ";" + wrong);
-
-        Assert.Contains("== Game, GameOver ==", Play(start, "wait 1"));
+        Assert.Contains("== Game, GameOver ==", Play(start, toGameOver));
 
         Assert.Contains("video shown: rewardedVideo, Finished", Play(start, "tap Continue"));
         string screen = Play(start, "wait 1");
@@ -159,13 +158,13 @@ public class GameTests
     [InlineData(38, "tap Flowerpot", "tap Doormat")]
     [InlineData(39, "tap Egg;tap Broken Egg;wait 2.5", "tap Egg;tap Broken Egg;wait 2;tap Dinosaur")]
     [InlineData(40, "tap Window", "tap Door")]
-    public void StageCostsALifeOnAWrongPlayAndIsWonOnTheRightOne(int level, string wrong, string right)
+    public void StageCostsALifeOnAWrongPlayAndIsWonOnTheRightOne(int level, string wrongPlay, string rightPlay)
     {
         Program start = StartAt(level);
 
-        Assert.Contains("level " + level + ", lives 2", Play(start, wrong));
+        Assert.Contains("level " + level + ", lives 2", Play(start, wrongPlay));
 
-        string screen = Play(start, "wait 1;" + right + ";wait 0.5");
+        string screen = Play(start, "wait 1;" + rightPlay + ";wait 0.5");
         Assert.Contains(level == 40 ? "== Victory ==" : "level " + (level + 1) + ", lives 2", screen);
     }
 
@@ -194,5 +193,122 @@ public class GameTests
         Assert.All(levels.Where(l => l.type != 0), l => Assert.InRange(l.correctAnswer, 0, 3));
         Assert.All(levels.Where(l => l.type != 0), l => Assert.Equal(4, l.Answers.Length));
         Assert.All(Enumerable.Range(1, 40).Where(n => levels[n - 1].type == 2), n => Assert.NotNull(Resources.Load<Sprite>(n.ToString())));
+    }
+
+    [Theory]
+    [InlineData(0, true)]
+    [InlineData(1, false)]
+    public void InterstitialComesEveryFewAdvancesOnceItsDelayHasPassedUnlessAdsAreOff(int noAds, bool shown)
+    {
+        Program start = StartAt(2, ("thq2_noads", noAds));
+        string screens = Play(start, "tap Blue;wait 31;tap Anvil;wait 0.5") + Play(start, "tap Cat;wait 0.5");
+        Assert.Equal(shown, screens.Contains("interstitial shown"));
+
+        Assert.DoesNotContain("interstitial shown", Play(start, "tap Banana;wait 0.5;tap Bat;wait 0.5;drag Grand Ma 2 3;wait 6"));
+    }
+
+    [Theory]
+    [InlineData(0, true)]
+    [InlineData(1, false)]
+    public void AppLovinStartsWithTheSceneAndShowsWhenGameOverGoesToTheMenuUnlessAdsAreOff(int noAds, bool shown)
+    {
+        Program start = Start(("thq2_noads", noAds));
+        Assert.Equal(shown, Play(start, "wait 0").Contains("AppLovin started"));
+
+        string screen = Play(start, toGameOver + ";tap Menu");
+        Assert.Equal(shown, screen.Contains("AppLovin interstitial shown"));
+    }
+
+    [Fact]
+    public void FreeCoinsVideoGivesFiftyCoinsInAPopUpThatCollectCloses()
+    {
+        Program start = Start();
+
+        string screen = Play(start, "tap FreeCoins");
+        Assert.Contains("video shown: rewardedVideo, Finished", screen);
+        Assert.Contains("Title: Congratulations", screen);
+        Assert.Contains("Message: + 50", screen);
+        Assert.Equal(100, PlayerPrefs.GetInt("thq2_coins"));
+
+        screen = Play(start, "tap PopUpButton;wait 0.5;tap Play");
+        Assert.Contains("== Menu, Game ==", screen);
+        Assert.Contains("Coins: 100", screen);
+    }
+
+    [Fact]
+    public void SkippedVideoGivesNothingAndDoesNotContinue()
+    {
+        Program start = Start();
+        Advertisement.result = ShowResult.Skipped;
+
+        Assert.DoesNotContain("PopUp", Play(start, "tap FreeCoins"));
+        Assert.Equal(50, PlayerPrefs.GetInt("thq2_coins", 50));
+
+        string screen = Play(start, toGameOver + ";tap Continue;wait 1");
+        Assert.Contains("== Game, GameOver ==", screen);
+    }
+
+    [Fact]
+    public void GiftsShakeWhileFreeCoinsCanBeTappedAndIdleWithoutNetwork()
+    {
+        Program start = Start();
+        Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+        string screen = Play(start, "tap Play;wait 0.5");
+        Assert.Contains("GameGift gift shakes", screen);
+        Assert.Contains("tap: GameGift", screen);
+
+        Application.internetReachability = NetworkReachability.NotReachable;
+        screen = Play(start, "wait 0.1");
+        Assert.Contains("GameGift gift is idle", screen);
+        Assert.DoesNotContain("GameGift,", screen);
+    }
+
+    [Fact]
+    public void SoundButtonMutesAndTheChoiceHoldsAtTheNextStart()
+    {
+        Assert.Contains("Sound: SoundOff", Play(Start(), "tap Sound"));
+
+        Program start = new Program();
+        Assert.Contains("Sound: SoundOff", Play(start, "wait 0"));
+        Assert.DoesNotContain("sound: error", Play(start, "tap Play;" + wrong));
+
+        start = new Program();
+        Assert.Contains("Sound: SoundOn", Play(start, "tap Sound"));
+        Assert.Contains("sound: error", Play(start, "tap Play;" + wrong));
+    }
+
+    [Fact]
+    public void RateUsComesOnTheThirdStartLaterCountsAgainAndOkNeverAsksAgain()
+    {
+        Program start = Start();
+        Assert.DoesNotContain("RateUs", Play(start, "wait 1"));
+        Assert.DoesNotContain("RateUs", Play(new Program(), "wait 1"));
+        Assert.Contains("== Menu, RateUs ==", Play(start = new Program(), "wait 1"));
+
+        Assert.Contains("== Menu ==", Play(start, "tap Later;wait 1"));
+        Assert.DoesNotContain("RateUs", Play(new Program(), "wait 1"));
+        Assert.DoesNotContain("RateUs", Play(new Program(), "wait 1"));
+        Assert.Contains("== Menu, RateUs ==", Play(start = new Program(), "wait 1"));
+
+        Assert.Contains("open: market://details?id=" + Application.identifier, Play(start, "tap OK"));
+        Assert.Contains("== Menu ==", Play(start, "wait 1"));
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.DoesNotContain("RateUs", Play(new Program(), "wait 1"));
+        }
+    }
+
+    [Fact]
+    public void ContainersAreTheTaggedPanelsFoundByName()
+    {
+        Program start = Start();
+        Play(start, toGameOver);
+
+        GetContainers.SetContainerHashTable();
+        Assert.Equal(new[] { "Game", "GameOver" }, GetContainers.GetAllContainers());
+        GameObject[] found = GetContainers.GetMultipleContainers(new[] { "GameOver", "Game" });
+        Assert.Equal(new[] { "GameOver", "Game" }, found.Select(c => c.name));
+        Assert.Same(found[1], GetContainers.GetSingleContainer("Game"));
+        Assert.Null(GetContainers.GetSingleContainer("Shop"));
     }
 }
