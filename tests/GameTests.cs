@@ -15,9 +15,10 @@ public class GameTests
     static readonly string wrong = "tap Answer" + (levels[0].correctAnswer + 1) % 4;
     static readonly string toGameOver = "tap Play;" + wrong + ";" + wrong + ";" + wrong + ";wait 1";
 
-    /// <summary>A start with saved values of its own, as a first start on a new device.</summary>
+    /// <summary>A start with saved values of its own, as a first start on a new device, with a network.</summary>
     static Program Start(params (string key, int value)[] saved)
     {
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         PlayerPrefs.file = Path.Combine(Path.GetTempPath(), "quiz-test-" + Guid.NewGuid() + ".txt");
         foreach ((string key, int value) in saved)
         {
@@ -252,7 +253,6 @@ public class GameTests
     public void GiftsShakeWhileFreeCoinsCanBeTappedAndIdleWithoutNetwork()
     {
         Program start = Start();
-        Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
         string screen = Play(start, "tap Play;wait 0.5");
         Assert.Contains("GameGift gift shakes", screen);
         Assert.Contains("tap: GameGift", screen);
