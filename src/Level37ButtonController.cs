@@ -54,5 +54,6 @@ public class Level37ButtonController : MonoBehaviour
     {
         count = 0;
         canClick = true;
+        CancelInvoke();
     }
 }

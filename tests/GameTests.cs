@@ -169,6 +169,18 @@ public class GameTests
         Assert.Contains(level == 40 ? "== Victory ==" : "level " + (level + 1) + ", lives 2", screen);
     }
 
+    [Fact]
+    public void StageShownAgainForgetsTheWinTimerOfTheAttemptBefore()
+    {
+        Program start = StartAt(37);
+        Play(start, "tap Button;tap Button;tap Button;tap Button");
+        Game(start).enableCurrentLevel(false);
+        Game(start).enableCurrentLevel(true);
+
+        Assert.Contains("level 37, lives 3", Play(start, "wait 4.5"));
+        Assert.Contains("level 38, lives 3", Play(start, "tap Button;tap Button;tap Button;tap Button;wait 4.5"));
+    }
+
     [Theory]
     [InlineData(7, "drag Grand Ma 2 3;wait 6", new[] { "level 8, lives 3" })]
     [InlineData(7, "wait 2.5", new[] { "level 7, lives 2" })]
