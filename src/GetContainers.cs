@@ -22,8 +22,7 @@ public class GetContainers {
   
     public static GameObject GetSingleContainer (string name) {
         // Unknown names give null; the hash keeps entries from earlier calls.
-        GameObject container = (GameObject)_containerHash[name];
-        return container;
+        return (GameObject)_containerHash[name];
     }
 
     public static GameObject[] GetMultipleContainers(string[] names) {
